@@ -151,7 +151,7 @@ namespace DesktopService
                             // The provider is rebuilt for every profile on every pass and replaces
                             // the static ServiceProvider. Its IConfiguration is built from no
                             // sources.
-                            ServiceProvider = new ServiceCollection()
+                            GarriNor.Program.ServiceProvider = ServiceProvider = new ServiceCollection()
                                 .AddHttpClient()
                                 .AddLogging(builder => builder.AddConsole())
                                 .AddTransient<IClientProvider, ClientProvider>()

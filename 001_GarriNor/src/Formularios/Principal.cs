@@ -427,9 +427,10 @@ namespace GarriNor.Formularios
 
         private void Principal_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Every close except a Windows shutdown is cancelled and turned into hiding to the
-            // tray. It also stops the periodic connection check.
-            if (e.CloseReason != CloseReason.WindowsShutDown)
+            // Every close except a Windows shutdown or the "Cerrar" menu (Application.Exit) is
+            // cancelled and turned into hiding to the tray. It also stops the periodic connection
+            // check.
+            if (e.CloseReason != CloseReason.WindowsShutDown && e.CloseReason != CloseReason.ApplicationExitCall)
             {
                 e.Cancel = true;
                 CheckConnectionTimer.Stop();
@@ -544,7 +545,7 @@ namespace GarriNor.Formularios
                     if (files.Length != 0)
                     {
                         // This call is not awaited and returns before the next folder is read.
-                        uploadController.uploadZalridex(files, item);
+                        uploadController.UploadMultipleFilesToFolderAsync(files, item);
                     }
                     else
                     {
@@ -621,7 +622,7 @@ namespace GarriNor.Formularios
                     if (files.Length != 0)
                     {
                         // This call is not awaited and returns before the next folder is read.
-                        uploadController.uploadZalridex(files, item);
+                        uploadController.UploadMultipleFilesToFolderAsync(files, item);
                     }
                     else
                     {

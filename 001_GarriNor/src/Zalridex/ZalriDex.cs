@@ -86,7 +86,7 @@ namespace GarriNor.Zalridex {
         
         /// <remarks/>
         public ZalriDex() {
-            this.Url = global::GarriNor.Properties.Settings.Default.GarriNor_Zalridex_ZalriDex;
+            this.Url = global::GarriNor.Properties.Settings.Default.GarriNor_Zalridex_ZalriDex1;
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

@@ -1,0 +1,14 @@
+namespace GarriNor.Dtos.Document
+{
+    public enum StatusFile
+    {
+        Inbox,
+        Archived
+    }
+
+    public enum DocumentExtension
+    {
+        Other,
+        Pdf
+    }
+}

@@ -1,0 +1,6 @@
+namespace GarriNor.Dtos.ProcedureLogs
+{
+    public class ProcedureLogsDto
+    {
+    }
+}
