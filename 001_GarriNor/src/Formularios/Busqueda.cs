@@ -1807,7 +1807,7 @@ namespace GarriNor.Formularios
 
                         // Actualizamos ListBox
                         cb_categoria.DataSource = categoryResult;
-                        cb_archivador.DisplayMember = "Name";
+                        cb_categoria.DisplayMember = "Name";
                         cb_categoria.ValueMember = "Id";
 
                         // El ComboBox se resetea si un nuevo valor es introducido.

@@ -200,9 +200,9 @@ public class Sincronizar : Form
                         SetRichText(files[i].FullName + " subido correctamente a Zalridex\n");
                         CLogs.writeAzureLog(files[i].FullName + " subido correctamente a Zalridex");
 
-                        // In this method "True" or an empty Delete option deletes the file;
+                        // In this method "true" or an empty Delete option deletes the file;
                         // anything else moves it to Procesados.
-                        if (opciones.Delete == "True" || opciones.Delete == string.Empty)
+                        if (opciones.Delete == "true" || opciones.Delete == string.Empty)
                         {
                             try
                             {
@@ -371,7 +371,7 @@ public class Sincronizar : Form
         {
             SetRichText(file.FullName + " subido correctamente a Zalridex\n");
             CLogs.writeAzureLog(file.FullName + " subido correctamente a Zalridex");
-            if (opciones.Delete == "True" || opciones.Delete == string.Empty)
+            if (opciones.Delete == "true" || opciones.Delete == string.Empty)
                 try
                 {
                     File.Delete(file.FullName);

@@ -392,9 +392,9 @@ namespace GarriNor.Formularios
                         {
                             listBox1.Items.Add(ficheros[i].FullName + " subido correctamente a Zalridex");
                             CLogs.writeAzureLog(ficheros[i].FullName + " subido correctamente a Zalridex");
-                            // Here the exact "True" or an empty value deletes the file. Anything
+                            // Here the exact "true" or an empty value deletes the file. Anything
                             // else moves it to Procesados.
-                            if (optionsEntity.Delete == "True" || optionsEntity.Delete == string.Empty)
+                            if (optionsEntity.Delete == "true" || optionsEntity.Delete == string.Empty)
                             {
                                 try
                                 {
