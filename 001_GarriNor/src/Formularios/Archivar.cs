@@ -25,6 +25,10 @@ namespace GarriNor.Formularios
         {
             ArrayList listado = directoriesController.GetAllZalridexDirectories();
             dt_listado_archivar.DataSource = listado;
+        }
+
+        private void dt_listado_archivar_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             foreach (string columna in new[] { "ArchivadorID", "CategoriaID", "TipoID", "SubtipoID" })
                 if (dt_listado_archivar.Columns.Contains(columna))
                     dt_listado_archivar.Columns[columna].Visible = false;
@@ -55,6 +59,7 @@ namespace GarriNor.Formularios
             Label lbl_titulo = new Label { Text = "Archivar", Location = new Point(60, 20), AutoSize = true, Font = new Font("Microsoft Sans Serif", 14F), BackColor = Color.Transparent };
             PictureBox pb_icono = new PictureBox { Location = new Point(20, 18), Size = new Size(32, 32), BackgroundImage = Resources.icon_archivar, BackgroundImageLayout = ImageLayout.Stretch };
             dt_listado_archivar = new DataGridView { Name = "dt_listado_archivar", Location = new Point(20, 60), Size = new Size(650, 270), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = Color.White };
+            dt_listado_archivar.DataBindingComplete += dt_listado_archivar_DataBindingComplete;
             PictureBox pb_anadir = BotonImagen.Crear("pb_anadir", new Point(420, 350), Resources.b_anadir_ruta_reposo, Resources.b_anadir_ruta_over, Resources.b_anadir_ruta_press, pb_anadir_MouseClick);
             PictureBox pb_eliminar = BotonImagen.Crear("pb_eliminar", new Point(550, 350), Resources.b_eliminar_ruta_reposo, Resources.b_eliminar_ruta_over, Resources.b_eliminar_ruta_press, pb_eliminar_MouseClick);
             ToolTip ayuda = new ToolTip();

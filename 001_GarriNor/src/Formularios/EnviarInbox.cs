@@ -33,6 +33,10 @@ namespace GarriNor.Formularios
         {
             ArrayList listado = directoriesController.GetAllScanDirectories();
             dt_listado_inbox.DataSource = listado;
+        }
+
+        private void dt_listado_inbox_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             if (dt_listado_inbox.Columns.Contains("Destino"))
                 dt_listado_inbox.Columns["Destino"].Visible = false;
         }
@@ -95,6 +99,7 @@ namespace GarriNor.Formularios
             Label lbl_titulo = new Label { Text = "Enviar a inbox", Location = new Point(60, 20), AutoSize = true, Font = new Font("Microsoft Sans Serif", 14F), BackColor = Color.Transparent };
             PictureBox pb_icono = new PictureBox { Location = new Point(20, 18), Size = new Size(32, 32), BackgroundImage = Resources.icon_inbox, BackgroundImageLayout = ImageLayout.Stretch };
             dt_listado_inbox = new DataGridView { Name = "dt_listado_inbox", Location = new Point(20, 60), Size = new Size(650, 220), ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, BackgroundColor = Color.White };
+            dt_listado_inbox.DataBindingComplete += dt_listado_inbox_DataBindingComplete;
             tb_origen = new TextBox { Name = "tb_origen", Location = new Point(20, 300), Width = 300 };
             PictureBox pb_examinar = BotonImagen.Crear("pb_examinar", new Point(330, 295), Resources.b_anadir_ruta_reposo, Resources.b_anadir_ruta_over, Resources.b_anadir_ruta_press, pb_examinar_MouseClick);
             cb_inbox = new ComboBox { Name = "cb_inbox", Location = new Point(460, 300), Width = 210, DropDownStyle = ComboBoxStyle.DropDownList };
