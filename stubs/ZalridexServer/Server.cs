@@ -422,22 +422,31 @@ namespace ZalridexServer
         }
 
         /// <summary>
-        /// The SOAP operations the program calls: getFilesToExport lists an export task's documents
-        /// as "id;name".
+        /// The SOAP operation the program calls (RPC/literal, credentials in the Auth header):
+        /// getFilesToExport lists an export task's documents as "id;name", none for an unknown task.
         /// </summary>
         private void Soap(HttpListenerContext ctx)
         {
             string peticion = Leer(ctx);
-            Match tarea = Regex.Match(peticion, @"<task_id[^>]*>([^<]*)</task_id>");
+            string Valor(string elemento) => System.Net.WebUtility.HtmlDecode(Regex.Match(peticion, "<(?:\\w+:)?" + elemento + "[^>]*>([^<]*)</").Groups[1].Value);
+            JObject usuario = UsuarioDe(Valor("username"));
+            if (usuario == null || (string)usuario["password"] != Valor("password"))
+            {
+                Responder(ctx, 500, Sobre("<soap:Fault><faultcode>soap:Client</faultcode><faultstring>Usuario o contraseña incorrectos</faultstring></soap:Fault>"), "text/xml; charset=utf-8");
+                return;
+            }
             StringBuilder items = new StringBuilder();
-            JObject t = data["exportTasks"].Cast<JObject>().FirstOrDefault(e => (string)e["id"] == tarea.Groups[1].Value);
-            if (t != null)
-                foreach (int id in t["documents"].Select(d => (int)d))
+            JObject tarea = data["exportTasks"].Cast<JObject>().FirstOrDefault(t => (string)t["id"] == Valor("task_id"));
+            if (tarea != null)
+                foreach (int id in tarea["documents"].Select(d => (int)d))
                     foreach (Document d in Documents.Where(x => x.Id == id))
-                        items.Append("<item>" + SecurityElement(d.Id + ";" + d.Name) + "</item>");
-            string respuesta = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
-                + "<getFilesToExportResponse xmlns=\"urn:ZalriDex\"><return>" + items + "</return></getFilesToExportResponse></soap:Body></soap:Envelope>";
-            Responder(ctx, 200, respuesta, "text/xml; charset=utf-8");
+                        items.Append("<string>" + SecurityElement(d.Id + ";" + d.Name) + "</string>");
+            Responder(ctx, 200, Sobre("<ns:getFilesToExportResponse xmlns:ns=\"urn:ZalriDex\"><getFilesToExportResponse>" + items + "</getFilesToExportResponse></ns:getFilesToExportResponse>"), "text/xml; charset=utf-8");
+        }
+
+        private static string Sobre(string cuerpo)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + cuerpo + "</soap:Body></soap:Envelope>";
         }
 
         private static string SecurityElement(string texto)

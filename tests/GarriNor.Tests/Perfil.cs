@@ -25,6 +25,7 @@ namespace GarriNor.Tests
             Servidor = new Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
             Servidor.Start(0);
             Properties.Settings.Default["ZalridexAPI"] = "http://127.0.0.1:" + Servidor.Port + "/";
+            Properties.Settings.Default["GarriNor_Zalridex_ZalriDex1"] = "http://127.0.0.1:" + Servidor.Port + "/v5/index.php/ws/Zalridex";
         }
 
         public string Ruta(params string[] partes)

@@ -14,6 +14,9 @@ namespace GarriNor.Formularios
             ClientSize = new Size(480, 320);
             StartPosition = FormStartPosition.CenterParent;
             Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = texto });
+            Button aceptar = new Button { Text = "Aceptar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Controls.Add(aceptar);
+            AcceptButton = aceptar;
         }
     }
 }

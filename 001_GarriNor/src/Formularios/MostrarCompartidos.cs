@@ -24,6 +24,9 @@ namespace GarriNor.Formularios
                 lista.Items.Add(new ListViewItem(new[] { partes[0], partes.Length > 1 ? partes[1] : "" }));
             }
             Controls.Add(lista);
+            Button aceptar = new Button { Text = "Aceptar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+            Controls.Add(aceptar);
+            AcceptButton = aceptar;
         }
     }
 }
