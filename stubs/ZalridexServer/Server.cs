@@ -36,6 +36,7 @@ namespace ZalridexServer
         public DateTime CreationDate { get; set; }
         [JsonIgnore] public byte[] Content { get; set; }
         [JsonIgnore] public string Owner { get; set; }
+        [JsonIgnore] public Dictionary<string, string> Keywords { get; set; } = new Dictionary<string, string>();
     }
 
     public class Server : IDisposable
@@ -65,7 +66,8 @@ namespace ZalridexServer
                     SubTypeId = (int?)d["subtypeId"],
                     Year = (int?)d["year"],
                     CreationDate = d["creationDate"].ToObject<DateTime>().ToUniversalTime(),
-                    Content = Convert.FromBase64String((string)d["content"])
+                    Content = Convert.FromBase64String((string)d["content"]),
+                    Keywords = d["keywords"]?.ToObject<Dictionary<string, string>>() ?? new Dictionary<string, string>()
                 });
             }
             nextId = Documents.Select(d => d.Id).DefaultIfEmpty(0).Max() + 1;
@@ -422,8 +424,9 @@ namespace ZalridexServer
         }
 
         /// <summary>
-        /// The SOAP operation the program calls (RPC/literal, credentials in the Auth header):
-        /// getFilesToExport lists an export task's documents as "id;name", none for an unknown task.
+        /// The SOAP operations the program calls (RPC/literal, credentials in the Auth header):
+        /// getFilesToExport lists an export task's documents as "id;name", none for an unknown task;
+        /// search answers the documents that meet every criterion as a JSON list (Id, Name).
         /// </summary>
         private void Soap(HttpListenerContext ctx)
         {
@@ -435,6 +438,12 @@ namespace ZalridexServer
                 Responder(ctx, 500, Sobre("<soap:Fault><faultcode>soap:Client</faultcode><faultstring>Usuario o contraseña incorrectos</faultstring></soap:Fault>"), "text/xml; charset=utf-8");
                 return;
             }
+            if (Regex.IsMatch(peticion, "<(?:\\w+:)?search[ >]"))
+            {
+                string encontrados = JsonConvert.SerializeObject(Buscar(Valor("xml")).Select(d => new { Id = d.Id.ToString(), d.Name }));
+                Responder(ctx, 200, Sobre("<ns:searchResponse xmlns:ns=\"urn:ZalriDex\"><searchResponse>" + SecurityElement(encontrados) + "</searchResponse></ns:searchResponse>"), "text/xml; charset=utf-8");
+                return;
+            }
             StringBuilder items = new StringBuilder();
             JObject tarea = data["exportTasks"].Cast<JObject>().FirstOrDefault(t => (string)t["id"] == Valor("task_id"));
             if (tarea != null)
@@ -442,6 +451,39 @@ namespace ZalridexServer
                     foreach (Document d in Documents.Where(x => x.Id == id))
                         items.Append("<string>" + SecurityElement(d.Id + ";" + d.Name) + "</string>");
             Responder(ctx, 200, Sobre("<ns:getFilesToExportResponse xmlns:ns=\"urn:ZalriDex\"><getFilesToExportResponse>" + items + "</getFilesToExportResponse></ns:getFilesToExportResponse>"), "text/xml; charset=utf-8");
+        }
+
+        /// <summary>
+        /// The archived documents that meet every &lt;Criteria field operator extra&gt;value of the
+        /// search: Entity, Category, Type, Subtype and Year ids, FileCreated dates and a Keyword
+        /// (extra "id-table") value.
+        /// </summary>
+        private IEnumerable<Document> Buscar(string xml)
+        {
+            IEnumerable<Document> resultado = Documents.Where(d => d.InboxId == null);
+            foreach (System.Xml.Linq.XElement c in System.Xml.Linq.XElement.Parse(xml).Elements("Criteria"))
+            {
+                string valor = c.Value, operador = (string)c.Attribute("operator");
+                switch ((string)c.Attribute("field"))
+                {
+                    case "Entity": resultado = resultado.Where(d => d.CategoryFolderId == Entero(valor)); break;
+                    case "Category": resultado = resultado.Where(d => d.CategoryId == Entero(valor)); break;
+                    case "Type": resultado = resultado.Where(d => d.TypeId == Entero(valor)); break;
+                    case "Subtype": resultado = resultado.Where(d => d.SubTypeId == Entero(valor)); break;
+                    case "Year": resultado = resultado.Where(d => d.Year == Entero(valor)); break;
+                    case "Keyword":
+                        string clave = ((string)c.Attribute("extra")).Split('-')[0];
+                        resultado = resultado.Where(d => d.Keywords.TryGetValue(clave, out string v) && v == valor);
+                        break;
+                    case "FileCreated":
+                        DateTime[] fechas = valor.Split(',').Select(f => DateTime.Parse(f, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                        if (operador == "more_or_equal") resultado = resultado.Where(d => d.CreationDate >= fechas[0]);
+                        else if (operador == "less_or_equal") resultado = resultado.Where(d => d.CreationDate <= fechas[0]);
+                        else resultado = resultado.Where(d => d.CreationDate >= fechas[0] && d.CreationDate <= fechas[1]);
+                        break;
+                }
+            }
+            return resultado.ToList();
         }
 
         private static string Sobre(string cuerpo)

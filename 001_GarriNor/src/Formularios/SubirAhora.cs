@@ -72,10 +72,10 @@ namespace GarriNor.Formularios
                 Zalridex.ZalriDex svc = new Zalridex.ZalriDex();
                 Zalridex.Auth auth = new Zalridex.Auth();
 
-                Entities.ENCliente cliente = clientController.getClientConfig();
+                Entities.ENCliente cliente = clientController.GetClientConfig();
 
                 auth.clientname = "";
-                auth.username = cliente.Cliente;
+                auth.username = cliente.Email;
                 auth.password = cliente.Password;
                 auth.product = "ZalriDex";
                 svc.AuthValue = auth;
@@ -247,7 +247,7 @@ namespace GarriNor.Formularios
         /// </summary>
         private void checkVersions(string fichero, ENZalridex ddConfig)
         {
-            Entities.ENCliente cliente = clientController.getClientConfig();
+            Entities.ENCliente cliente = clientController.GetClientConfig();
             Entities.ENOpciones optionsEntity = optionsController.getOptions();
 
             string curLocalURL=CZalridexService.getLocalURL();
@@ -260,7 +260,7 @@ namespace GarriNor.Formularios
                 //nuevo nombre del fichero (si procede)
                 string fecha = "_" + DateTime.UtcNow.ToString("yyyyMMddHHmmssfff");
                 parameters.Add("newname", Path.GetFileNameWithoutExtension(fichero) + optionsEntity.Rename + fecha + Path.GetExtension(fichero));
-                parameters.Add("username", cliente.Cliente);
+                parameters.Add("username", cliente.Email);
                 parameters.Add("password", cliente.Password);
                 if (ddConfig.ArchivadorID != "")    parameters.Add("entity", ddConfig.ArchivadorID);
                 if (ddConfig.CategoriaID != "")     parameters.Add("category", ddConfig.CategoriaID);
@@ -331,7 +331,7 @@ namespace GarriNor.Formularios
         /// </summary>
         public void uploadZalridex(FileInfo[] ficheros, ENZalridex ddConfig)
         {
-            Entities.ENCliente cliente = clientController.getClientConfig();
+            Entities.ENCliente cliente = clientController.GetClientConfig();
             Entities.ENOpciones optionsEntity = optionsController.getOptions();
 
             string curLocalURL = CZalridexService.getLocalURL();
@@ -344,7 +344,7 @@ namespace GarriNor.Formularios
                     NameValueCollection parameters = new NameValueCollection();
                     parameters.Add("product", "ZalriDex");
                     parameters.Add("newname",Path.GetFileName(ficheros[i].FullName));
-                    parameters.Add("username", cliente.Cliente);
+                    parameters.Add("username", cliente.Email);
                     parameters.Add("password", cliente.Password);
                     // Empty IDs are left out of the form rather than sent as empty values.
                     if (ddConfig.ArchivadorID != "") parameters.Add("entity", ddConfig.ArchivadorID);
@@ -439,8 +439,8 @@ namespace GarriNor.Formularios
             Entities.ENOpciones options = new Entities.ENOpciones();
             options = optionsController.getOptions();
             //Siempre se hará la subida a azure con los directorios de escaneo
-            ArrayList directorios = directoriesController.getAllZalridexDirectories();
-            directorios = directoriesController.getAllScanDirectories();
+            ArrayList directorios = directoriesController.GetAllZalridexDirectories();
+            directorios = directoriesController.GetAllScanDirectories();
 
             for (int i = 0; i < directorios.Count && cancelar == false; i++)
             {
@@ -464,7 +464,7 @@ namespace GarriNor.Formularios
                     }
                     if (files.Length != 0)
                     {
-                        uploadMultipleFiles(files, dir.Destino, dir.Origen);
+                        uploadMultipleFiles(files, dir.Destino.ToString(), dir.Origen);
                     }
                     else
                     {
@@ -479,7 +479,7 @@ namespace GarriNor.Formularios
                 }
             }
             directorios.Clear();
-            directorios = directoriesController.getAllZalridexDirectories();
+            directorios = directoriesController.GetAllZalridexDirectories();
 
             for (int i = 0; i < directorios.Count && cancelar == false; i++)
             {
@@ -521,10 +521,10 @@ namespace GarriNor.Formularios
                 pbCancelar.Visible = false;
                 progressBar1.Style = ProgressBarStyle.Continuous;
                 label1.Text = "Proceso finalizado";
-                ((PanelControl)MdiParent).setSubirAhora(false);
+                ((PanelControl)MdiParent).setSincronizar(false);
                          
-				((PanelControl)MdiParent).habilitarVisualizacion(true, true, true, true);
-                ((PanelControl)MdiParent).habilitarRestoVisualizacion(true, false);
+				((PanelControl)MdiParent).HabilitarVisualizacion(true, true, true);
+                ((PanelControl)MdiParent).HabilitarRestoVisualizacion(true, false);
             }
         }
 
@@ -557,9 +557,9 @@ namespace GarriNor.Formularios
             pbCancelar.BackgroundImage = global::GarriNor.Properties.Resources.b_cancelar_reposo;
             // Set before Close so the worker sees it and skips its own closing block.
             cancelar = true;
-            ((PanelControl)MdiParent).setSubirAhora(false);
-            ((PanelControl)MdiParent).habilitarVisualizacion(true, true, true,true);
-            ((PanelControl)MdiParent).habilitarRestoVisualizacion(true, true);
+            ((PanelControl)MdiParent).setSincronizar(false);
+            ((PanelControl)MdiParent).HabilitarVisualizacion(true, true, true);
+            ((PanelControl)MdiParent).HabilitarRestoVisualizacion(true, true);
             Conexion frmConexion = new Conexion();
 
             frmConexion.MdiParent = MdiParent;
