@@ -28,14 +28,14 @@ namespace GarriNor.Tests
         }
 
         [Fact]
-        public async Task InboxUpload_StoresTheFilesAndMovesThemToProcesados()
+        public async Task InboxUpload_StoresTheFiles_AndMovesThemToProcesadosUnderAFreeName()
         {
             using (Perfil perfil = new Perfil(true))
             {
                 await Conectar(perfil, "false");
                 string scan = perfil.Ruta("scan");
                 File.WriteAllText(Path.Combine(scan, "a.pdf"), "a");
-                File.WriteAllText(Path.Combine(perfil.Ruta("scan", "Procesados"), "viejo.pdf"), "v");
+                File.WriteAllText(Path.Combine(perfil.Ruta("scan", "Procesados"), "a.pdf"), "procesado antes");
 
                 FileInfo[] ficheros = new DirectoryInfo(scan).GetFiles("*.*", SearchOption.AllDirectories);
                 IActionResult resultado = await new UploadController().UploadMultipleFilesToInboxAsync(ficheros, 1, scan);
@@ -43,7 +43,8 @@ namespace GarriNor.Tests
                 Assert.IsType<OkObjectResult>(resultado);
                 Assert.Equal(new[] { "a.pdf" }, perfil.Servidor.Documents.Where(d => d.InboxId == 1).Select(d => d.Name));
                 Assert.False(File.Exists(Path.Combine(scan, "a.pdf")));
-                Assert.True(File.Exists(Path.Combine(scan, "Procesados", "a.pdf")));
+                Assert.Equal("a", File.ReadAllText(Path.Combine(scan, "Procesados", "a_1.pdf")));
+                Assert.Equal("procesado antes", File.ReadAllText(Path.Combine(scan, "Procesados", "a.pdf")));
             }
         }
 
