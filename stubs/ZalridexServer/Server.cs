@@ -377,6 +377,10 @@ namespace ZalridexServer
                 .Select(d => d.Id).DefaultIfEmpty(0).Max();
         }
 
+        /// <summary>
+        /// The archived documents of a path; with since, those created after it, to the second (the
+        /// client keeps its timestamps to the second).
+        /// </summary>
         private IEnumerable<object> DocumentosDe(NameValueCollection q)
         {
             DateTime? desde = string.IsNullOrEmpty(q["since"]) ? (DateTime?)null : DateTime.Parse(q["since"], null, System.Globalization.DateTimeStyles.AdjustToUniversal);
@@ -385,7 +389,7 @@ namespace ZalridexServer
                     && (Entero(q["categoryId"]) == null || d.CategoryId == Entero(q["categoryId"]))
                     && (Entero(q["typeId"]) == null || d.TypeId == Entero(q["typeId"]))
                     && (Entero(q["subtypeId"]) == null || d.SubTypeId == Entero(q["subtypeId"]))
-                    && (desde == null || d.CreationDate > desde))
+                    && (desde == null || d.CreationDate.AddTicks(-(d.CreationDate.Ticks % TimeSpan.TicksPerSecond)) > desde))
                 .Select(d => new { d.Id, d.Name, d.CreationDate }).ToList();
         }
 
