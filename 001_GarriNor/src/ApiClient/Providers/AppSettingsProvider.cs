@@ -1,13 +1,10 @@
-using GarriNor.Properties;
-
 namespace GarriNor.ApiClient.Providers
 {
     /// <summary>
-    /// The addresses the program reaches, from its settings.
+    /// ClientController holds one; the addresses themselves are read from Settings where they are
+    /// used.
     /// </summary>
     public class AppSettingsProvider
     {
-        public string ZalridexAPI => Settings.Default.ZalridexAPI;
-        public string ZalridexURL => Settings.Default.ZalridexURL;
     }
 }

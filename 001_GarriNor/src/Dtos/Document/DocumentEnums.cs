@@ -2,13 +2,11 @@ namespace GarriNor.Dtos.Document
 {
     public enum StatusFile
     {
-        Inbox,
         Archived
     }
 
     public enum DocumentExtension
     {
-        Other,
-        Pdf
+        Other
     }
 }
