@@ -61,7 +61,8 @@ namespace GarriNor
         /// "aZalridex &lt;file&gt;" (per-file menu): the path goes into a new file in
         /// dataPath\GarriNor\temp\, which Busqueda uploads with every other path there. While
         /// another start holds Busqueda open (its id in clickDerecho.pid), this start leaves its path
-        /// to that one and ends.
+        /// to that one and ends. Busqueda takes no more paths once it hides for the upload or closes;
+        /// closed without an upload, it removes the paths it was holding.
         /// </summary>
         private static void ArchivarFichero(string fichero)
         {
@@ -72,13 +73,18 @@ namespace GarriNor
             if (File.Exists(pid) && int.TryParse(File.ReadAllText(pid), out int otro) && otro != Process.GetCurrentProcess().Id && EnMarcha(otro))
                 return;
             File.WriteAllText(pid, Process.GetCurrentProcess().Id.ToString());
-            try
+            using (Busqueda busqueda = new Busqueda("clickDerecho", fichero))
             {
-                Application.Run(new Busqueda("clickDerecho", fichero));
-            }
-            finally
-            {
-                File.Delete(pid);
+                busqueda.VisibleChanged += (s, e) => { if (!busqueda.Visible) File.Delete(pid); };
+                busqueda.FormClosing += (s, e) =>
+                {
+                    if (!busqueda.Visible)
+                        return;
+                    foreach (string ruta in Directory.GetFiles(Path.Combine(carpeta, "temp")))
+                        File.Delete(ruta);
+                    File.Delete(pid);
+                };
+                Application.Run(busqueda);
             }
         }
 

@@ -359,7 +359,7 @@ namespace ZalridexServer
             }
             Document doc = EnRuta();
             if (Documents.Any(d => d.Name == nombreFichero && d.InboxId == null && d.CategoryFolderId == doc.CategoryFolderId
-                && d.CategoryId == doc.CategoryId && d.TypeId == doc.TypeId && d.SubTypeId == doc.SubTypeId))
+                && d.CategoryId == doc.CategoryId && d.TypeId == doc.TypeId && d.SubTypeId == doc.SubTypeId && MismoAnio(d.Year, doc.Year)))
             {
                 Responder(ctx, 400, "El documento " + nombreFichero + " ya existe en la ruta indicada");
                 return;
@@ -373,8 +373,17 @@ namespace ZalridexServer
             return Documents.Where(d => d.Name == q["name"] && d.InboxId == null && !d.IsVersioned
                     && (Entero(q["categoryId"]) == null || d.CategoryId == Entero(q["categoryId"]))
                     && (Entero(q["typeId"]) == null || d.TypeId == Entero(q["typeId"]))
-                    && (Entero(q["year"]) == null || d.Year == Entero(q["year"])))
+                    && MismoAnio(d.Year, Entero(q["year"])))
                 .Select(d => d.Id).DefaultIfEmpty(0).Max();
+        }
+
+        /// <summary>
+        /// The one rule for a document's year: a document with no year, or a request with none,
+        /// meets any year.
+        /// </summary>
+        private static bool MismoAnio(int? anio, int? pedido)
+        {
+            return anio == null || pedido == null || anio == pedido;
         }
 
         /// <summary>
@@ -389,6 +398,7 @@ namespace ZalridexServer
                     && (Entero(q["categoryId"]) == null || d.CategoryId == Entero(q["categoryId"]))
                     && (Entero(q["typeId"]) == null || d.TypeId == Entero(q["typeId"]))
                     && (Entero(q["subtypeId"]) == null || d.SubTypeId == Entero(q["subtypeId"]))
+                    && MismoAnio(d.Year, Entero(q["year"]))
                     && (desde == null || d.CreationDate.AddTicks(-(d.CreationDate.Ticks % TimeSpan.TicksPerSecond)) > desde))
                 .Select(d => new { d.Id, d.Name, d.CreationDate }).ToList();
         }

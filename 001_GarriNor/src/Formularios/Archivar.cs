@@ -36,7 +36,8 @@ namespace GarriNor.Formularios
 
         private void pb_anadir_MouseClick(object sender, MouseEventArgs e)
         {
-            new Busqueda("", "").ShowDialog();
+            using (Busqueda busqueda = new Busqueda("", ""))
+                busqueda.ShowDialog();
             CargarListado();
         }
 

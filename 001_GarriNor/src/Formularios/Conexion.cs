@@ -69,6 +69,7 @@ namespace GarriNor.Formularios
                 if (login.RequiresDoubleAuth)
                 {
                     clientController.SetClientConfig(cliente);
+                    Desconectado();
                     new DobleFactorQR((await clientController.GenerateDoubleAuthQR()).QrCode).ShowDialog(this);
                     lbl_codigo.Visible = tb_codigo.Visible = pb_validar.Visible = true;
                     tb_codigo.Focus();
@@ -115,6 +116,14 @@ namespace GarriNor.Formularios
         {
             clientController.SetClientConfig(new ENCliente { Email = tb_email.Text.Trim() });
             tb_password.Text = "";
+            Desconectado();
+        }
+
+        /// <summary>
+        /// Shows the state that ConfSubida.xml holds once its tokens are cleared.
+        /// </summary>
+        private void Desconectado()
+        {
             PanelControl.isConnected = false;
             PanelControl.hasAdmin = false;
             MostrarEstado();

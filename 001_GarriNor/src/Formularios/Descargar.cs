@@ -158,10 +158,10 @@ namespace GarriNor.Formularios
             pb_añadir.BackgroundImage = Resources.b_anadir_ruta_reposo;
 
             //Se abre el formulario de búsqueda para vincular directorios de descarga.
-            BusquedaDescargar exportar = new BusquedaDescargar("", "");
             // ShowDialog blocks until the search dialog closes, so the reload below sees whatever
             // it saved; the list is reloaded whether or not a link was added.
-            exportar.ShowDialog();
+            using (BusquedaDescargar exportar = new BusquedaDescargar("", ""))
+                exportar.ShowDialog();
 
             //Actualización listado.
             ArrayList listado = directoriesController.GetAllDownloadDirectories();

@@ -612,8 +612,8 @@ namespace GarriNor.Formularios
 		{
 			this.pbOpciones.BackgroundImage = (System.Drawing.Image)Resources.b_opciones_reposo;
 			// ShowDialog blocks this handler until the options dialog closes.
-			Opciones opciones = new Opciones();
-			opciones.ShowDialog();
+			using (Opciones opciones = new Opciones())
+				opciones.ShowDialog();
 		}
 
 		/// <summary>

@@ -421,8 +421,8 @@ namespace GarriNor.Formularios
             PanelControl.hasDigitalmail = hasDM;
             PanelControl.hasCloud = isCloud;
             //Panel de control
-            PanelControl pc = new PanelControl(flagConexion, DG_update, isCloud, isAdmin, hasDM);
-            pc.ShowDialog(this);
+            using (PanelControl pc = new PanelControl(flagConexion, DG_update, isCloud, isAdmin, hasDM))
+                pc.ShowDialog(this);
         }
 
         private void Principal_FormClosing(object sender, FormClosingEventArgs e)
@@ -693,8 +693,8 @@ namespace GarriNor.Formularios
             PanelControl.hasDigitalmail = hasDM;
             PanelControl.hasCloud = isCloud;
             //Panel de control
-            PanelControl pc = new PanelControl(flagConexion, DG_update, isCloud, isAdmin,hasDM);
-            pc.ShowDialog(this);
+            using (PanelControl pc = new PanelControl(flagConexion, DG_update, isCloud, isAdmin,hasDM))
+                pc.ShowDialog(this);
         }
     }
 }

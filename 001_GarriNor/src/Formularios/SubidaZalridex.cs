@@ -406,8 +406,8 @@ namespace GarriNor.Formularios
                 }
                 
                 // Application.Exit ends the whole application after the reports, not just this
-                // window.
-                Application.Exit();
+                // window. It runs on the UI thread, which owns the windows it closes.
+                this.Invoke(new System.Action(Application.Exit));
             }
             catch (Exception)
             {
