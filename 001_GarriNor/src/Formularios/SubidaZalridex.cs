@@ -405,9 +405,9 @@ namespace GarriNor.Formularios
                     File.Delete(ficheros[a]);
                 }
                 
-                // Application.Exit ends the whole application after the reports, not just this
-                // window. It runs on the UI thread, which owns the windows it closes.
-                this.Invoke(new System.Action(Application.Exit));
+                // The dialog closes on the UI thread, which owns it; its caller then ends the whole
+                // application.
+                this.Invoke(new System.Action(Close));
             }
             catch (Exception)
             {
