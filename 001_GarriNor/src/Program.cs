@@ -158,7 +158,7 @@ namespace GarriNor
         }
 
         /// <summary>
-        /// The registrations the service makes too.
+        /// The registrations, shared with the service, which builds them anew for each profile.
         /// </summary>
         public static IServiceProvider CrearServiceProvider()
         {

@@ -151,19 +151,7 @@ namespace DesktopService
                             // The provider is rebuilt for every profile on every pass and replaces
                             // the static ServiceProvider. Its IConfiguration is built from no
                             // sources.
-                            GarriNor.Program.ServiceProvider = ServiceProvider = new ServiceCollection()
-                                .AddHttpClient()
-                                .AddLogging(builder => builder.AddConsole())
-                                .AddTransient<IClientProvider, ClientProvider>()
-                                .AddTransient<CZalridexService>()
-                                .AddTransient<ClientController>()
-                                .AddTransient<InboxController>()
-                                .AddTransient<FolderController>()
-                                .AddSingleton<IConfiguration>(
-                                    new ConfigurationBuilder()
-                                        .Build())
-                                .AddTransient<ILogger, Logger<ClientController>>()
-                            .BuildServiceProvider();
+                            GarriNor.Program.ServiceProvider = ServiceProvider = GarriNor.Program.CrearServiceProvider();
 
 
                             ClientController cc = ServiceProvider.GetService<ClientController>();
