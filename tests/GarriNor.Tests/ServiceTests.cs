@@ -1,6 +1,5 @@
 using GarriNor.Clases;
 using GarriNor.Entities;
-using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.IO;
 using System.Linq;
@@ -20,9 +19,7 @@ namespace GarriNor.Tests
         {
             using (Perfil perfil = new Perfil(true))
             {
-                ClientController cc = Program.ServiceProvider.GetService<ClientController>();
-                cc.SetClientConfig(new ENCliente { Email = "ana@example.com", Password = "secreto" });
-                Assert.True(await cc.IsClientValidAsync(cc.GetClientConfig()));
+                await UploadDownloadTests.Conectar(perfil, "false");
                 string scan = perfil.Ruta("scan");
                 File.WriteAllText(Path.Combine(scan, "a.pdf"), "a");
                 DirectoriesController dc = new DirectoriesController();

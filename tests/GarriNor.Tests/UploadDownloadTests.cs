@@ -19,7 +19,7 @@ namespace GarriNor.Tests
         private static ENZalridex Facturas(string origen) =>
             new ENZalridex { Origen = origen, Archivador = "Contabilidad", ArchivadorID = "1", Categoria = "Facturas", CategoriaID = "2" };
 
-        private static async Task Conectar(Perfil perfil, string delete, string rename = "")
+        internal static async Task Conectar(Perfil perfil, string delete, string rename = "")
         {
             ClientController cc = Program.ServiceProvider.GetService<ClientController>();
             cc.SetClientConfig(new ENCliente { Email = "ana@example.com", Password = "secreto" });
