@@ -114,8 +114,8 @@ namespace DesktopService
                     // next to the executable becomes the only profile path.
                     if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\AppConfig.txt"))
                     {
-                        StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\AppConfig.txt");
-                        usersAppData.Add(sr.ReadLine());
+                        using (StreamReader sr = new StreamReader(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\AppConfig.txt"))
+                            usersAppData.Add(sr.ReadLine());
                     }
                 }
                 // The service account's own LocalApplicationData is appended unless it is already
@@ -226,7 +226,9 @@ namespace DesktopService
                         procesoUpdate.StartInfo.FileName = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\wyUpdate.exe";
                         procesoUpdate.StartInfo.Arguments = "/quickcheck /justcheck /noerr /outputinfo";
                         procesoUpdate.Start();
-                        // This blocks the worker loop until the updater process ends.
+                        // The output is read to its end so the updater never blocks on a full pipe;
+                        // this blocks the worker loop until the updater process ends.
+                        procesoUpdate.StandardOutput.ReadToEnd();
                         procesoUpdate.WaitForExit();
 
                         // Exit code 0 means no update, 1 means the check failed and 2 means an
@@ -275,7 +277,6 @@ namespace DesktopService
                     Thread.Sleep(new TimeSpan(0, 5, 0));
             }
             CLogs.write("Servicio parado");
-            Thread.CurrentThread.Abort();
         }
 
         public bool ExistPath(string path, List<string> usersAppData)
@@ -552,6 +553,9 @@ namespace DesktopService
                         // download of a folder gets.
                         DateTime? timeAgo = string.IsNullOrEmpty(taString) ? null : (DateTime?)DateTime.Parse(taString);
 
+                        // The new timestamp is the time of this query, so documents added while it
+                        // downloads are asked for again next pass.
+                        string consulta = DateTime.UtcNow.ToString();
                         var documentsInfo = await downloadController.GetDocumentsByPathAsync((ENDownload)conf[i], timeAgo);
 
                         if (documentsInfo.Count > 0)
@@ -564,7 +568,7 @@ namespace DesktopService
                             // back with DateTime.Parse in that same culture.
                             if (downloadSuccess)
                             {
-                                ((ENDownload)conf[i]).TimeStamp = DateTime.UtcNow.ToString();
+                                ((ENDownload)conf[i]).TimeStamp = consulta;
                                 directoriesController.UpdateDownloadDirectoryTimeStamp((ENDownload)conf[i]);
                             }
                         }
