@@ -26,7 +26,7 @@ namespace UpdateNotifier
             }
             catch (Exception ex)
             {
-
+                CLogs.writeError("UPDATENOTIFIER: " + ex.Message);
             }
             try
             {
@@ -82,7 +82,7 @@ namespace UpdateNotifier
         {
             try
             {
-                System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("OD-ZalridexDesktop");
+                using (System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("OD-ZalridexDesktop"))
 
                 if (parar)
                 {
