@@ -1,6 +1,7 @@
 using GarriNor.ApiClient.Providers;
 using GarriNor.Clases;
 using GarriNor.Entities;
+using GarriNor.Formularios;
 using System.Collections;
 using System.IO;
 using System.Xml;
@@ -23,6 +24,7 @@ namespace GarriNor.Tests
                 DirectoriesController dc = new DirectoriesController();
                 dc.SetScanDirectory(new ENDirectorioScan { Origen = "/scan/a", Destino = 1, AliasDestino = "Facturas" });
                 dc.SetScanDirectory(new ENDirectorioScan { Origen = "/scan/b", Destino = 0, AliasDestino = "General" });
+                Assert.True(dc.CheckDirectoryExist("/scan/b"));
 
                 ArrayList lista = dc.GetAllScanDirectories();
                 Assert.Equal(2, lista.Count);
@@ -47,6 +49,20 @@ namespace GarriNor.Tests
 
                 dc.DeleteDDNode("/arch");
                 Assert.Empty(dc.GetAllZalridexDirectories());
+            }
+        }
+
+        [Fact]
+        public void Favourites_DeleteOnlyTheOneWhoseEveryLevelMatches()
+        {
+            using (new Perfil(true))
+            using (Busqueda busqueda = new Busqueda())
+            {
+                busqueda.SaveToHistory(new ENZalridex { Archivador = "Contabilidad", ArchivadorID = "1", Categoria = "Facturas", CategoriaID = "2", Tipo = "Emitidas", TipoID = "3" });
+                busqueda.SaveToHistory(new ENZalridex { Archivador = "Contabilidad", ArchivadorID = "1", Categoria = "Facturas", CategoriaID = "2" });
+
+                busqueda.DeleteHistoryNode("Contabilidad/Facturas/");
+                Assert.Equal("Emitidas", ((ENZalridex)Assert.Single(busqueda.GetAllHistory())).Tipo);
             }
         }
 

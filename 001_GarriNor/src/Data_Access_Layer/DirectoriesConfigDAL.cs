@@ -1,4 +1,4 @@
-using GarriNor.Entities;
+﻿using GarriNor.Entities;
 using System;
 using System.Collections;
 using System.Xml;
@@ -481,12 +481,14 @@ namespace GarriNor.Data_Access_Layer
                 XmlNodeList xnList = xmldoc.GetElementsByTagName("userConfig");
                 foreach (XmlElement item in xnList)
                 {
-                    XmlNodeList itemContent = item.GetElementsByTagName("origin");
-                    // Entries without an origin child are skipped rather than throwing.
-                    if (itemContent.Count > 0 && itemContent[0].InnerText == directoryPath)
+                    // Every origin under the root is compared: scan (inbox) and archive entries.
+                    foreach (XmlNode origin in item.GetElementsByTagName("origin"))
                     {
-                        exists = true;
-                        break;
+                        if (origin.InnerText == directoryPath)
+                        {
+                            exists = true;
+                            break;
+                        }
                     }
 
                 }

@@ -55,10 +55,10 @@ namespace GarriNor.Formularios
         /// Full lists from the last load, placeholder first. Paging and the text filter read these,
         /// not the combo contents.
         /// </summary>
-        private List<FolderListResponseDto> AllFolders;
-        private List<CategoryListResponseDto> AllCategories;
-        private List<TypeListResponseDto> AllTypes;
-        private List<SubtypeListResponseDto> AllSubtypes;
+        private List<FolderListResponseDto> AllFolders = new();
+        private List<CategoryListResponseDto> AllCategories = new();
+        private List<TypeListResponseDto> AllTypes = new();
+        private List<SubtypeListResponseDto> AllSubtypes = new();
 
         // Carga del listado de favoritos
         private List<ENZalridex> HistoryDestinies = new List<ENZalridex>();
@@ -221,9 +221,9 @@ namespace GarriNor.Formularios
                 }
             }
             
-            // Checks the combo text, not the bound item, so typed text that matches no entry still
-            // passes.
-            if (cb_archivador.Text == string.Empty || cb_archivador.Text.Contains("Selecciona") || cb_categoria.Text == string.Empty || cb_categoria.Text.Contains("Selecciona"))
+            // Checks the combo text and the bound item, so typed text that matches no entry does
+            // not pass.
+            if (cb_archivador.Text == string.Empty || cb_archivador.Text.Contains("Selecciona") || cb_categoria.Text == string.Empty || cb_categoria.Text.Contains("Selecciona") || cb_archivador.SelectedItem == null || cb_categoria.SelectedItem == null)
             {
                 errores += "Debe seleccionar como mínimo un archivador y una categoría.\n";
                 result = false;
@@ -265,11 +265,11 @@ namespace GarriNor.Formularios
                 cb_archivador.DisplayMember = "Name";
                 cb_archivador.ValueMember = "Id";
 
-                // The total includes the placeholder. So 19 folders from the service give 20 and
-                // turn on paging. With 45 folders the total is 46 and the label reads "0-20 de 46
+                // The total includes the placeholder. So 19 folders from the service give 20, one
+                // page; 20 give 21 and turn on paging. With 45 folders the total is 46 and the label reads "0-20 de 46
                 // resultados". This literal 20 and the ones in the paging handlers must stay equal
                 // to pageSize.
-                if (int.Parse(arch_total) < 20)
+                if (int.Parse(arch_total) <= 20)
                 {
                     archivador_der.Enabled = false;
                     archivador_iz.Enabled = false;
@@ -301,15 +301,16 @@ namespace GarriNor.Formularios
             }
             finally
             {
-                // Runs even when the request failed. If exactly one entry is bound, categories for
-                // that entry's Id are loaded without awaiting and the category combo is enabled.
-                // That entry may be only the placeholder when the service returned no folders.
+                // Runs even when the request failed. If exactly one folder is bound beside the
+                // placeholder, it is selected, its categories are loaded without awaiting and the
+                // category combo is enabled.
                 Cursor.Current = Cursors.Arrow;
 
                 // Auto-selección del unico archivador.
                 
-                if (cb_archivador.Items.Count == 1)
+                if (cb_archivador.Items.Count == 2)
                 {
+                    cb_archivador.SelectedIndex = 1;
                     // Dependiendo del item seleccionado, recargamos las categorías
                     LoadCategoryDataAsync(((FolderListResponseDto)cb_archivador.SelectedItem).Id);
                     cb_categoria.Enabled = true;
@@ -337,7 +338,7 @@ namespace GarriNor.Formularios
                 cb_categoria.DisplayMember = "Name";
                 cb_categoria.ValueMember = "Id";
 
-                if (int.Parse(cat_total) < 20)
+                if (int.Parse(cat_total) <= 20)
                 {
                     categoria_der.Enabled = false;
                     categoria_iz.Enabled = false;
@@ -394,7 +395,7 @@ namespace GarriNor.Formularios
                 cb_tipo.DisplayMember = "Name";
                 cb_tipo.ValueMember = "Id";
 
-                if (int.Parse(tipo_total) < 20)
+                if (int.Parse(tipo_total) <= 20)
                 {
                     tipo_der.Enabled = false;
                     tipo_iz.Enabled = false;
@@ -454,7 +455,7 @@ namespace GarriNor.Formularios
                 cb_subtipo.DisplayMember = "Name";
                 cb_subtipo.ValueMember = "Id";
 
-                if (int.Parse(sub_total) < 20)
+                if (int.Parse(sub_total) <= 20)
                 {
                     subtipo_der.Enabled = false;
                     subtipo_iz.Enabled = false;
@@ -1610,10 +1611,10 @@ namespace GarriNor.Formularios
                     if (aux[0] != "")
                     {
                         aux_coincide += 1;
-                        // Matching goes by names only, never by IDs. Empty trailing parts are
-                        // ignored. For example, "Facturas/Ventas/" splits into three parts with an
-                        // empty last one, so any favourite with that folder and category matches,
-                        // whatever its type and subtype.
+                        // Matching goes by names only, never by IDs. Empty trailing parts match
+                        // only empty levels. For example, "Facturas/Ventas/" splits into three
+                        // parts with an empty last one, so only the favourite with that folder and
+                        // category and no type or subtype matches.
                         if (folderNode[0].InnerText == aux[0])
                         {
                             existe += 1;
@@ -1629,6 +1630,11 @@ namespace GarriNor.Formularios
                             existe += 1;
                         }
                     }
+                    // A level the selected text leaves empty must be empty in the favourite too.
+                    else if (categoryNode[0].InnerText != "")
+                    {
+                        aux_coincide += 1;
+                    }
 
                     // tercer valor de array
                     if (aux.Length > 2 && aux[2] != "")
@@ -1639,6 +1645,10 @@ namespace GarriNor.Formularios
                             existe += 1;
                         }
                     }
+                    else if (typeNode[0].InnerText != "")
+                    {
+                        aux_coincide += 1;
+                    }
 
                     // cuarto valor de array
                     if (aux.Length > 3 && aux[3] != "")
@@ -1648,6 +1658,10 @@ namespace GarriNor.Formularios
                         {
                             existe += 1;
                         }
+                    }
+                    else if (subtypeNode[0].InnerText != "")
+                    {
+                        aux_coincide += 1;
                     }
                     
                     // Elimina el nodo cuyos valores coinciden todos
@@ -1788,6 +1802,10 @@ namespace GarriNor.Formularios
                     if (string.IsNullOrEmpty(cb_categoria.Text))
                     {
                         cb_categoria.DataSource = null;
+                        // The reload starts again from the first page.
+                        categorias_cont_max = pageSize;
+                        categorias_cont_min = 0;
+                        categorias_page = 0;
 
                         // Dependiendo del item seleccionado, recargamos las categorías
                         await LoadCategoryDataAsync(((FolderListResponseDto)cb_archivador.SelectedItem).Id);
@@ -1829,6 +1847,9 @@ namespace GarriNor.Formularios
                     if (string.IsNullOrEmpty(cb_tipo.Text))
                     {
                         cb_tipo.DataSource = null;
+                        tipo_cont_max = pageSize;
+                        tipo_cont_min = 0;
+                        tipo_page = 0;
                         var selectedCategory = cb_categoria.SelectedItem as CategoryListResponseDto;
                         var selectedFolder = cb_archivador.SelectedItem as FolderListResponseDto;
                         // Dependiendo del item seleccionado, recargamos los tipos
@@ -1877,6 +1898,9 @@ namespace GarriNor.Formularios
                     if (string.IsNullOrEmpty(cb_subtipo.Text))
                     {
                         cb_subtipo.DataSource = null;
+                        sub_cont_max = pageSize;
+                        sub_cont_min = 0;
+                        sub_page = 0;
                         var selectedFolder = cb_archivador.SelectedItem as FolderListResponseDto;
                         var selectedCategory = cb_categoria.SelectedItem as CategoryListResponseDto;
                         var selectedType = cb_tipo.SelectedItem as TypeListResponseDto;

@@ -140,10 +140,10 @@ namespace GarriNor.Formularios
         #region HTTPCLIENT REQUEST
 
         // Obtiene la información de los archivadores del cliente  
-        private List<FolderListResponseDto> AllFolders;
-        private List<CategoryListResponseDto> AllCategories;
-        private List<TypeListResponseDto> AllTypes;
-        private List<SubtypeListResponseDto> AllSubtypes;
+        private List<FolderListResponseDto> AllFolders = new();
+        private List<CategoryListResponseDto> AllCategories = new();
+        private List<TypeListResponseDto> AllTypes = new();
+        private List<SubtypeListResponseDto> AllSubtypes = new();
         private ClientController clientController = Program.ServiceProvider.GetService<ClientController>();
         /// <summary>
         /// GetService returns null when the type is not registered. A null controller would then
@@ -193,7 +193,7 @@ namespace GarriNor.Formularios
                 cb_archivador.ValueMember = "Id";
 
                 //Si los resultados son menores que el máximo de resultados desactivamos botones de paginación
-                if ((int.Parse(arch_total)) < pageSize)
+                if ((int.Parse(arch_total)) <= pageSize)
                 {
                     archivador_der.Enabled = false;
                     archivador_iz.Enabled = false;
@@ -210,7 +210,7 @@ namespace GarriNor.Formularios
                 {
                     archivador_iz.Enabled = false;
                     archivador_der.Enabled = true;
-                    // With 20 or more rows, the combo is rebound to the first page only.
+                    // With more than 20 rows, the combo is rebound to the first page only.
                     SetFolderPage();
                     label_archivador.Text = archivadores_cont_min.ToString() + "-" + archivadores_cont_max.ToString() + " de " + arch_total + " resultados";
                 }
@@ -226,8 +226,9 @@ namespace GarriNor.Formularios
             Cursor.Current = Cursors.Arrow;
 
             //Si tiene un único resultado ya cargamos las categorias que corresponden con ese archivador.
-            if (cb_archivador.Items.Count == 1)
+            if (cb_archivador.Items.Count == 2)
             {
+                cb_archivador.SelectedIndex = 1;
                 LoadCategoryDataAsync((cb_archivador.SelectedItem as FolderListResponseDto).Id);
                 cb_categoria.Enabled = true;
             }
@@ -271,7 +272,7 @@ namespace GarriNor.Formularios
                 cb_categoria.ValueMember = "Id";
 
                 //Si los resultados son menores que el máximo de resultados desactivamos botones de paginación
-                if ((int.Parse(cat_total)) < pageSize)
+                if ((int.Parse(cat_total)) <= pageSize)
                 {
                     categoria_der.Enabled = false;
                     categoria_iz.Enabled = false;
@@ -340,7 +341,7 @@ namespace GarriNor.Formularios
                 cb_tipo.ValueMember = "Id";
 
                 //Si los resultados son menores que el máximo de resultados desactivamos botones de paginación
-                if ((int.Parse(tipo_total)) < pageSize)
+                if ((int.Parse(tipo_total)) <= pageSize)
                 {
                     tipo_der.Enabled = false;
                     tipo_iz.Enabled = false;
@@ -406,7 +407,7 @@ namespace GarriNor.Formularios
                 cb_subtipo.DisplayMember = "Name";
                 cb_subtipo.ValueMember = "Id";
                 //Si los resultados son menores que el máximo de resultados desactivamos botones de paginación
-                if ((int.Parse(sub_total)) < pageSize)
+                if ((int.Parse(sub_total)) <= pageSize)
                 {
                     subtipo_der.Enabled = false;
                     subtipo_iz.Enabled = false;
@@ -507,8 +508,8 @@ namespace GarriNor.Formularios
             }
 
             // Only the folder is validated here. The "Selecciona" test catches the placeholder row
-            // as well as empty text.
-            if (cb_archivador.Text == string.Empty || cb_archivador.Text.Contains("Selecciona"))
+            // as well as empty text, and the bound item typed text that matches no folder.
+            if (cb_archivador.Text == string.Empty || cb_archivador.Text.Contains("Selecciona") || cb_archivador.SelectedItem == null)
             {
                 campoVacios += "Debe seleccionar como mínimo un archivador y una categoría.\n";
                 puedeSeguir = false;
@@ -1268,6 +1269,10 @@ namespace GarriNor.Formularios
                     if (string.IsNullOrEmpty(cb_categoria.Text))
                     {
                         cb_categoria.DataSource = null;
+                        // The reload starts again from the first page.
+                        categorias_cont_max = pageSize;
+                        categorias_cont_min = 0;
+                        categorias_page = 0;
                         await LoadCategoryDataAsync((cb_archivador.SelectedItem as FolderListResponseDto).Id);
                     }
                     else
@@ -1291,6 +1296,9 @@ namespace GarriNor.Formularios
                     if (string.IsNullOrEmpty(cb_tipo.Text))
                     {
                         cb_tipo.DataSource = null;
+                        tipo_cont_max = pageSize;
+                        tipo_cont_min = 0;
+                        tipo_page = 0;
                         // The reload needs both the current folder and the current category.
                         await LoadTypeDataAsync((cb_categoria.SelectedItem as CategoryListResponseDto).Id, (cb_archivador.SelectedItem as FolderListResponseDto).Id);
                     }
@@ -1316,6 +1324,9 @@ namespace GarriNor.Formularios
                     if (string.IsNullOrEmpty(cb_subtipo.Text))
                     {
                         cb_subtipo.DataSource = null;
+                        sub_cont_max = pageSize;
+                        sub_cont_min = 0;
+                        sub_page = 0;
                         FolderListResponseDto folderItem = cb_archivador.SelectedItem as FolderListResponseDto;
                         CategoryListResponseDto categoryItem = cb_categoria.SelectedItem as CategoryListResponseDto;
                         TypeListResponseDto typeItem = cb_tipo.SelectedItem as TypeListResponseDto;

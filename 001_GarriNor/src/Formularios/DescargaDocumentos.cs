@@ -510,7 +510,7 @@ namespace GarriNor.Formularios
                 // items, e.g. "1 resultado" or "7 resultados". Otherwise the label shows the
                 // current window from the paging counters, e.g. "0-20 de 45 resultados", with only
                 // the right arrow enabled. When paging, the arrow handlers adjust this afterwards.
-                if (int.Parse(arch_total) < 20)
+                if (int.Parse(arch_total) <= 20)
                 {
 
                     this.archivador_der.Enabled = false;
@@ -617,7 +617,7 @@ namespace GarriNor.Formularios
                         this.cb_categoria.Items.Add(item);
                     }
                     label_categoria.Visible = true;
-                    if (int.Parse(total) < 20)
+                    if (int.Parse(total) <= 20)
                     {
                         this.categoria_der.Enabled = false;
                         this.categoria_iz.Enabled = false;
@@ -715,7 +715,7 @@ namespace GarriNor.Formularios
                         this.cb_tipo.Items.Add(item);
                     }
                     label_tipo.Visible = true;
-                    if (int.Parse(this.tipo_total) < 20)
+                    if (int.Parse(this.tipo_total) <= 20)
                     {
                         this.tipo_iz.Enabled = false;
                         this.tipo_der.Enabled = false;
@@ -814,7 +814,7 @@ namespace GarriNor.Formularios
                         this.cb_subtipo.Items.Add(item);
                     }
                     label_subtipo.Visible = true;
-                    if (int.Parse(this.sub_total) < 20)
+                    if (int.Parse(this.sub_total) <= 20)
                     {
                         this.subtipo_iz.Enabled = false;
                         this.subtipo_der.Enabled = false;
@@ -904,24 +904,26 @@ namespace GarriNor.Formularios
             string categoria = "";
             string tipo = "";
             string subtipo = "";
+            // The ids of the chosen items, each found by its combo text.
+            ArrayList estruc = this.get_ids_estructura();
             if(cb_archivador.Items.Count > 0)
             {
-                archivador = (string)((ComboboxItem)cb_archivador.Items[0]).Value;
+                archivador = (string)estruc[0];
             }
             
             if (cb_categoria.Items.Count > 0 && cb_categoria.Text != "")
             {
-                categoria = (string)((ComboboxItem)cb_categoria.Items[0]).Value;
+                categoria = (string)estruc[1];
             }
 
             if (cb_tipo.Items.Count > 0 && cb_tipo.Text != "")
             {
-                tipo = (string)((ComboboxItem)cb_tipo.Items[0]).Value;
+                tipo = (string)estruc[2];
             }
 
             if (cb_subtipo.Items.Count > 0 && cb_subtipo.Text != "")
             {
-                subtipo = (string)((ComboboxItem)cb_subtipo.Items[0]).Value;
+                subtipo = (string)estruc[3];
             }
 
             try
@@ -1231,7 +1233,7 @@ namespace GarriNor.Formularios
                         existe = true;
 
                         query = get_json_tipo("type", estruc[0].ToString(), item.Value.ToString(), "0", this.cb_tipo.Text);
-                        string query2 = get_json_subtipo("subtype", estruc[0].ToString(), item.Value.ToString(), "0", this.cb_subtipo.Text);
+                        string query2 = get_json_subtipo("subtype", estruc[0].ToString(), item.Value.ToString(), "0", "0", this.cb_subtipo.Text);
                         load_tipo(query);
                         load_subtipo(query2);
 
@@ -1316,6 +1318,7 @@ namespace GarriNor.Formularios
 
             load_tipo(query);
             var items_tipo = this.cb_tipo.Items;
+            string select_tipo = "0";
             bool existe_tipo = false;
             foreach (var tipo in items_tipo)
             {
@@ -1325,12 +1328,12 @@ namespace GarriNor.Formularios
                     existe_tipo = true;
 
                     this.cb_subtipo.Enabled = true;
-                    string select_tipo = tipo_item.Value.ToString();
+                    select_tipo = tipo_item.Value.ToString();
                     break;
                 }
             }
 
-            query = get_json_subtipo("subtype", estruc[0].ToString(), estruc[1].ToString(), "0", this.cb_subtipo.Text);
+            query = get_json_subtipo("subtype", estruc[0].ToString(), estruc[1].ToString(), select_tipo, "0", this.cb_subtipo.Text);
 
             load_subtipo(query);
 
@@ -1364,7 +1367,7 @@ namespace GarriNor.Formularios
                 }
             }
 
-            string query = get_json_subtipo("subtype", estruc[0].ToString(), estruc[1].ToString(), subtipo, "0", this.cb_subtipo.Text);
+            string query = get_json_subtipo("subtype", estruc[0].ToString(), estruc[1].ToString(), estruc[2].ToString(), "0", this.cb_subtipo.Text);
 
             load_subtipo(query);
 
@@ -1591,7 +1594,12 @@ namespace GarriNor.Formularios
         /// </summary>
         private void pbSave_MouseClick(object sender, MouseEventArgs e)
         {
-            this.folderBrowserDialog1.ShowDialog();
+            // A cancelled folder dialog leaves no destination, so nothing is searched.
+            if (this.folderBrowserDialog1.ShowDialog() != DialogResult.OK)
+            {
+                this.pbSave.BackgroundImage = Resources.b_save_reposo;
+                return;
+            }
             string carpetaDestino = this.folderBrowserDialog1.SelectedPath;
 
             this.pbSave.BackgroundImage = Resources.b_save_reposo;
@@ -1685,7 +1693,7 @@ namespace GarriNor.Formularios
                 
                 if (this.cb_archivador.Items.Count > 0)
                 {
-                    archivador_id = (string)((ComboboxItem)this.cb_archivador.Items[0]).Value;
+                    archivador_id = (string)this.get_ids_estructura()[0];
                 }
                 
                 if (this.cb_categoria.Items.Count > 0 && this.cb_categoria.Text != "")
@@ -2134,12 +2142,14 @@ namespace GarriNor.Formularios
                 if (!DateTime.TryParse(tbDesde.Text, out desde))
                 {
                     MessageBox.Show("Error de formato en la fecha desde", "Error fecha");
+                    return;
                 }
 
                 DateTime hasta;
                 if (!DateTime.TryParse(tbHasta.Text, out hasta))
                 {
                     MessageBox.Show("Error de formato en la fecha hasta", "Error fecha");
+                    return;
                 }
 
                 if(desde.Year <= 2018 && hasta.Year >= 2019)
@@ -2176,12 +2186,14 @@ namespace GarriNor.Formularios
                 if (!DateTime.TryParse(tbDesde.Text, out desde))
                 {
                     MessageBox.Show("Error de formato en la fecha desde", "Error fecha");
+                    return;
                 }
 
                 DateTime hasta;
                 if (!DateTime.TryParse(tbHasta.Text, out hasta))
                 {
                     MessageBox.Show("Error de formato en la fecha hasta", "Error fecha");
+                    return;
                 }
 
                 if(desde.Year <= 2018 && hasta.Year >= 2019)

@@ -90,16 +90,13 @@ namespace GarriNor.Formularios
                     {
                         files_erroneos = files_erroneos + item + "\n";
                     }
-                    MostrarArchivos erroneosMostrar = new MostrarArchivos(files_erroneos, "Archivos erróneos");
-                    erroneosMostrar.ShowDialog();
+                    using (MostrarArchivos erroneosMostrar = new MostrarArchivos(files_erroneos, "Archivos erróneos"))
+                        erroneosMostrar.ShowDialog();
                 }
-                // This code runs on the worker thread, so cross-thread checks are turned off
-                // before Close.
-                Control.CheckForIllegalCrossThreadCalls = false;
-                Close();
             }
-            Control.CheckForIllegalCrossThreadCalls = false;
-            Close();
+            // This code runs on the worker thread, so the form is closed once on the UI thread,
+            // which owns it.
+            Invoke(new Action(Close));
 
         }
 
@@ -109,10 +106,6 @@ namespace GarriNor.Formularios
         /// </summary>
         private void task(string ruta, bool descargarAdjuntos, bool descargarRelacionados)
         {
-            // Turned off first because every later UI call in this method runs on the worker
-            // thread.
-            Control.CheckForIllegalCrossThreadCalls = false;
-
             string[] objects = zalridexService.GetFilesToExport(task_Id, hist);
             
             Dictionary<string, string> files = new Dictionary<string, string>();
@@ -146,12 +139,11 @@ namespace GarriNor.Formularios
                     {
                         files_erroneos = files_erroneos + item + "\n";
                     }
-                    MostrarArchivos erroneosMostrar = new MostrarArchivos(files_erroneos, "Archivos erróneos");
-                    erroneosMostrar.ShowDialog();
+                    using (MostrarArchivos erroneosMostrar = new MostrarArchivos(files_erroneos, "Archivos erróneos"))
+                        erroneosMostrar.ShowDialog();
                 }
-                Close();
             }
-            Close();
+            Invoke(new Action(Close));
         }
 
         private void FormMain_MouseDown(object sender, MouseEventArgs e)

@@ -54,7 +54,8 @@ namespace GarriNor.Formularios
                 // Convert the Base64 string to a byte array
                 byte[] imageBytes = Convert.FromBase64String(qrBase64String);
 
-                using (MemoryStream ms = new MemoryStream(imageBytes))
+                // The stream is left open: GDI+ reads the image from it for as long as it is shown.
+                MemoryStream ms = new MemoryStream(imageBytes);
                 {
                     // Convert the byte array to an Image
                     System.Drawing.Image image = System.Drawing.Image.FromStream(ms);

@@ -94,6 +94,7 @@ namespace GarriNor.Formularios
 			{
 				this.pbActualizar.BackgroundImage = (System.Drawing.Image)Resources.b_actualizar_on_reposo;
 				this.pbActualizar.Enabled = true;
+				this.pbActualizar.Visible = true;
 			}
 			else
 			{
@@ -685,6 +686,8 @@ namespace GarriNor.Formularios
 			{
 				System.Windows.Forms.Application.ExitThread();
 			}
+			// Each close through the button counts for that close alone.
+			PanelControl.manualClosed = false;
 		}
 
 		protected override void Dispose(bool disposing)

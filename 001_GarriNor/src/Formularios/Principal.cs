@@ -48,10 +48,12 @@ namespace GarriNor.Formularios
                 //Obtener versión de IE
                 RegistryKey keyIE = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Internet Explorer");
                 // Only the first character of the installed version decides the emulation mode.
+                // IE 10 and later keep "9.1x" in Version and their own version in svcVersion.
                 // Any version text starting with "1" maps to 10000, "9" to 9000, "8" to 8000, and
                 // everything else to 7000. A missing key or value, or an empty string, throws and
                 // ends up in the catch below, so no emulation value is written.
-                string verIE = keyIE.GetValue("Version").ToString().Substring(0, 1);
+                string verIE = (keyIE.GetValue("svcVersion") ?? keyIE.GetValue("Version")).ToString().Substring(0, 1);
+                keyIE.Close();
 
                 switch (verIE)
                 {
@@ -289,7 +291,7 @@ namespace GarriNor.Formularios
             menuItem_Actualizar.Enabled = false;
 
             //En caso de actualizarse y cambiar el cliente, editar la imagen del tray
-            this.TrayIcon.Icon = login;
+            this.TrayIcon.Icon = flagConexion ? login : logout;
         }
 
         //Controller events

@@ -52,6 +52,8 @@ public class Sincronizar : Form
     /// phase ends.
     /// </summary>
     private List<string> syncErrors = new();
+    private Font fuenteNegrita;
+    private Font fuenteNormal;
 
     public Sincronizar()
     {
@@ -61,9 +63,18 @@ public class Sincronizar : Form
         label1.Text = "Subiendo archivos a Zalridex...";
     }
 
-    public void StartProcess()
+    public async void StartProcess()
     {
-        SyncTaskNowAsync();
+        // A fault in the pass is shown in the red list; Cancelar then restores the panel.
+        try
+        {
+            await SyncTaskNowAsync();
+        }
+        catch (Exception ex)
+        {
+            CLogs.writeError(ex.TargetSite + ":" + ex.Message);
+            SetRichTextError("Ha ocurrido un error inesperado durante la sincronización: " + ex.Message + "\n");
+        }
     }
 
     private async Task RenameVersionAsync(string filePath, ENZalridex destiny)
@@ -296,6 +307,7 @@ public class Sincronizar : Form
                 }
                 catch (Exception ex)
                 {
+                    syncErrors.Add("El archivo " + files[i].FullName + " no se ha podido subir a Zalridex.\n");
                     CLogs.writeError(ex.TargetSite + ":" + ex.Message);
                     error = true;
                 }
@@ -591,6 +603,9 @@ public class Sincronizar : Form
                     // rely on the same culture format.
                     DateTime? dtLastUpdate = string.IsNullOrEmpty(dtconfig) ? null : Parse(dtconfig);
 
+                    // The new timestamp is the time of this query, so documents added while it
+                    // downloads are asked for again next run.
+                    var consulta = UtcNow.ToString();
                     var documents = await downloadController.GetDocumentsByPathAsync(downloadDirectory, dtLastUpdate);
 
                     if (documents.Count > 0)
@@ -602,7 +617,7 @@ public class Sincronizar : Form
 
                         // The new timestamp is stored only after every document in the batch was
                         // written.
-                        downloadDirectory.TimeStamp = UtcNow.ToString();
+                        downloadDirectory.TimeStamp = consulta;
                         directoriesController.UpdateDownloadDirectoryTimeStamp(downloadDirectory);
                     }
                     else
@@ -638,14 +653,14 @@ public class Sincronizar : Form
     /// </summary>
     private void SetRichTextTitle(string text)
     {
-        richTextBox1.SelectionFont = new Font(richTextBox1.Font, FontStyle.Bold);
+        richTextBox1.SelectionFont = fuenteNegrita ??= new Font(richTextBox1.Font, FontStyle.Bold);
         richTextBox1.SelectionColor = Color.FromArgb(89, 185, 232);
         richTextBox1.AppendText(text);
     }
 
     private void SetRichText(string text)
     {
-        richTextBox1.SelectionFont = new Font(richTextBox1.Font, FontStyle.Regular);
+        richTextBox1.SelectionFont = fuenteNormal ??= new Font(richTextBox1.Font, FontStyle.Regular);
         richTextBox1.SelectionColor = Color.Black;
         richTextBox1.AppendText(text);
     }
@@ -655,7 +670,7 @@ public class Sincronizar : Form
     /// </summary>
     private void SetRichTextError(string text)
     {
-        richTextBox1.SelectionFont = new Font(richTextBox1.Font, FontStyle.Bold);
+        richTextBox1.SelectionFont = fuenteNegrita ??= new Font(richTextBox1.Font, FontStyle.Bold);
         richTextBox1.SelectionColor = Color.FromArgb(255, 87, 51);
         richTextBox1.AppendText(text);
     }
@@ -666,7 +681,7 @@ public class Sincronizar : Form
     /// </summary>
     private void SetRichTextGeneralError(string text)
     {
-        richTextBox1.SelectionFont = new Font(richTextBox1.Font, FontStyle.Regular);
+        richTextBox1.SelectionFont = fuenteNormal ??= new Font(richTextBox1.Font, FontStyle.Regular);
         richTextBox1.SelectionColor = Color.Black;
         richTextBox1.AppendText(text);
     }

@@ -143,7 +143,6 @@ namespace GarriNor.Formularios
 
         private async Task Proceso_principalAsync(bool compartir, bool keywords)
         {
-            CheckForIllegalCrossThreadCalls = false;
             try
             {
 
@@ -300,11 +299,15 @@ namespace GarriNor.Formularios
                                 }
                             }
                         }
-                       
+
+                        // A file that neither went up nor got a version is reported, and gets no
+                        // keywords.
+                        if (UploadController.lastFileUploadedID == string.Empty)
+                            informe.Add(ruta_fixed + "\n Motivo: " + error + "\n");
                         
                         #region keywords
                         //KEYWORDS
-                        if (keywords)
+                        if (keywords && UploadController.lastFileUploadedID != string.Empty)
                         {
                             ProcesoKeywords(UploadController.jsonResponse, Path.GetFileName(ruta_fixed));
                             UploadController.newname = "";
@@ -448,8 +451,9 @@ namespace GarriNor.Formularios
         {
             if (this.InvokeRequired)
             {
-                // Invoke blocks this worker until the keywords dialog closes. So each file's
-                // keywords are entered before it is shared and before the next upload starts.
+                // Called off the UI thread, Invoke blocks the caller until the keywords dialog
+                // closes. So each file's keywords are entered before it is shared and before the
+                // next upload starts.
                 this.Invoke(new System.Action(EjecutarFormKeywordsEnHiloPrincipal));
             }
             else
@@ -534,7 +538,7 @@ namespace GarriNor.Formularios
             }
         }
 
-        private void pbSave_MouseClick(object sender, MouseEventArgs e)
+        private async void pbSave_MouseClick(object sender, MouseEventArgs e)
         {
             // Save, share and keywords are disabled first, so a second click cannot start another
             // run or change the options mid-run.
@@ -555,14 +559,9 @@ namespace GarriNor.Formularios
                 progressBar.Maximum = ficheros.Length;
             }
 
-            // The run gets its own background thread, which does not keep the process alive once
-            // the UI closes. It is STA because message boxes and MostrarCompartidos are shown from
-            // this thread.
-            Thread FileUploader = new Thread(() => { Proceso_principalAsync(bt_compartir.Checked, bt_keywords.Checked); return; });
-
-            FileUploader.IsBackground = true;
-            FileUploader.SetApartmentState(ApartmentState.STA);
-            FileUploader.Start();
+            // The run is awaited on the UI thread: the requests wait without blocking it, and the
+            // label, the bar, the message boxes and MostrarCompartidos are all handled on it.
+            await Proceso_principalAsync(bt_compartir.Checked, bt_keywords.Checked);
         }
 
         private void pbMinimize_MouseMove(object sender, MouseEventArgs e)

@@ -281,6 +281,7 @@ namespace GarriNor.Formularios
                 Stream respuesta = response.GetResponseStream();
                 StreamReader sr = new StreamReader(respuesta);
                 string result = sr.ReadToEnd();
+                response.Close();
                 //pintamos el resultado en pantalla
                 if (!result.Contains("correctamente"))
                 {
@@ -291,7 +292,7 @@ namespace GarriNor.Formularios
                 else
                 {
                     listBox1.Items.Add(fichero + " subido correctamente a Zalridex");
-                    CLogs.writeAzureLog(Path.GetFileNameWithoutExtension(fichero) + optionsEntity.Rename + "_" + fecha + Path.GetExtension(fichero));
+                    CLogs.writeAzureLog(Path.GetFileNameWithoutExtension(fichero) + optionsEntity.Rename + fecha + Path.GetExtension(fichero));
 					
                     // Here the exact "true" or an empty value deletes the file. Anything else
                     // moves it to Procesados.
@@ -319,6 +320,7 @@ namespace GarriNor.Formularios
             }
             catch (Exception e)
             {
+                listBox1.Items.Add(fichero + " no se ha podido subir a Zalridex");
                 CLogs.writeError(e.Message + ":" + e.Message);
             }
         }
@@ -371,6 +373,7 @@ namespace GarriNor.Formularios
                         Stream respuesta = response.GetResponseStream();
                         StreamReader sr = new StreamReader(respuesta);
                         string result = sr.ReadToEnd();
+                        response.Close();
                         //pintamos el resultado en pantalla
                         if (!result.Contains("correctamente"))
                         {
@@ -418,6 +421,7 @@ namespace GarriNor.Formularios
                     }
                     catch (Exception e)
                     {
+                        listBox1.Items.Add(ficheros[i].FullName + " no se ha podido subir a Zalridex");
                         CLogs.writeError(e.TargetSite + ":" + e.Message);
                     }
                 }
