@@ -266,9 +266,9 @@ namespace GarriNor.Formularios
                 cb_archivador.ValueMember = "Id";
 
                 // The total includes the placeholder. So 19 folders from the service give 20, one
-                // page; 20 give 21 and turn on paging. With 45 folders the total is 46 and the label reads "0-20 de 46
-                // resultados". This literal 20 and the ones in the paging handlers must stay equal
-                // to pageSize.
+                // page; 20 give 21 and turn on paging. With 45 folders the total is 46 and the label
+                // reads "0-20 de 46 resultados". This literal 20 and the ones in the paging handlers
+                // must stay equal to pageSize.
                 if (int.Parse(arch_total) <= 20)
                 {
                     archivador_der.Enabled = false;

@@ -100,7 +100,8 @@ namespace GarriNor.Formularios
         private void bt_descargar_Click(object sender, EventArgs e)
         {
             Hide();
-            new DescargaMasivaArchivos(carpetaDestino, encontrados, encontrados.Count, descargarPrincipal, descargarAdjuntos, descargarRelacionados, descargarXML, historico, renombrado, tConocimiento).ShowDialog();
+            using (DescargaMasivaArchivos descarga = new DescargaMasivaArchivos(carpetaDestino, encontrados, encontrados.Count, descargarPrincipal, descargarAdjuntos, descargarRelacionados, descargarXML, historico, renombrado, tConocimiento))
+                descarga.ShowDialog();
             Close();
         }
     }

@@ -70,7 +70,8 @@ namespace GarriNor.Formularios
                 {
                     clientController.SetClientConfig(cliente);
                     Desconectado();
-                    new DobleFactorQR((await clientController.GenerateDoubleAuthQR()).QrCode).ShowDialog(this);
+                    using (DobleFactorQR qr = new DobleFactorQR((await clientController.GenerateDoubleAuthQR()).QrCode))
+                        qr.ShowDialog(this);
                     lbl_codigo.Visible = tb_codigo.Visible = pb_validar.Visible = true;
                     tb_codigo.Focus();
                     return;
