@@ -120,11 +120,11 @@ namespace DesktopService
                 }
                 // The service account's own LocalApplicationData is appended unless it is already
                 // listed.
-                string pathDDRoaming = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                if (!ExistPath(pathDDRoaming, usersAppData))
+                string pathDDLocal = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                if (!ExistPath(pathDDLocal, usersAppData))
                 {
-                    usersAppData.Add(pathDDRoaming);
-                    CLogs.write("Directorio: " + pathDDRoaming);
+                    usersAppData.Add(pathDDLocal);
+                    CLogs.write("Directorio: " + pathDDLocal);
                 }
 
                 CLogs.write("Total directorios obtenidos: " + usersAppData.Count);
