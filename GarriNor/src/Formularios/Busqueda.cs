@@ -23,14 +23,13 @@ namespace GarriNor.Formularios
         /// min and max form the label window "min-max de total", and page is the index passed to
         /// Skip. They are updated separately and must stay in step.
         /// </summary>
-        private int categorias_cont_min=0, categorias_cont_max=20, categorias_page=0;
-        private int archivadores_cont_min=0, archivadores_cont_max=20, archivadores_page=0;
-        private int tipo_cont_min=0, tipo_cont_max=20, tipo_page=0;
-        private int sub_cont_min=0, sub_cont_max=20, sub_page=0;
+        private int categorias_cont_min=0, categorias_cont_max=pageSize, categorias_page=0;
+        private int archivadores_cont_min=0, archivadores_cont_max=pageSize, archivadores_page=0;
+        private int tipo_cont_min=0, tipo_cont_max=pageSize, tipo_page=0;
+        private int sub_cont_min=0, sub_cont_max=pageSize, sub_page=0;
         private int id_temp=0;
         /// <summary>
-        /// pageSize drives Skip/Take and the counter resets. The paging arithmetic also uses the
-        /// literal 20, so both must change together.
+        /// pageSize drives Skip/Take, the counter resets and the paging arithmetic.
         /// </summary>
         private const int pageSize = 20;
         bool dragging = false;
@@ -267,9 +266,8 @@ namespace GarriNor.Formularios
 
                 // The total includes the placeholder. So 19 folders from the service give 20, one
                 // page; 20 give 21 and turn on paging. With 45 folders the total is 46 and the label
-                // reads "0-20 de 46 resultados". This literal 20 and the ones in the paging handlers
-                // must stay equal to pageSize.
-                if (int.Parse(arch_total) <= 20)
+                // reads "0-20 de 46 resultados".
+                if (int.Parse(arch_total) <= pageSize)
                 {
                     archivador_der.Enabled = false;
                     archivador_iz.Enabled = false;
@@ -338,7 +336,7 @@ namespace GarriNor.Formularios
                 cb_categoria.DisplayMember = "Name";
                 cb_categoria.ValueMember = "Id";
 
-                if (int.Parse(cat_total) <= 20)
+                if (int.Parse(cat_total) <= pageSize)
                 {
                     categoria_der.Enabled = false;
                     categoria_iz.Enabled = false;
@@ -395,7 +393,7 @@ namespace GarriNor.Formularios
                 cb_tipo.DisplayMember = "Name";
                 cb_tipo.ValueMember = "Id";
 
-                if (int.Parse(tipo_total) <= 20)
+                if (int.Parse(tipo_total) <= pageSize)
                 {
                     tipo_der.Enabled = false;
                     tipo_iz.Enabled = false;
@@ -455,7 +453,7 @@ namespace GarriNor.Formularios
                 cb_subtipo.DisplayMember = "Name";
                 cb_subtipo.ValueMember = "Id";
 
-                if (int.Parse(sub_total) <= 20)
+                if (int.Parse(sub_total) <= pageSize)
                 {
                     subtipo_der.Enabled = false;
                     subtipo_iz.Enabled = false;
@@ -759,7 +757,7 @@ namespace GarriNor.Formularios
         {
             archivador_iz.Enabled = true;
 
-            if (archivadores_cont_max + 20 >= int.Parse(arch_total))
+            if (archivadores_cont_max + pageSize >= int.Parse(arch_total))
             {
                 archivadores_cont_min = archivadores_cont_max;
                 archivadores_cont_max = int.Parse(arch_total);
@@ -770,7 +768,7 @@ namespace GarriNor.Formularios
             else
             {
                 archivadores_cont_min = archivadores_cont_max;
-                archivadores_cont_max = archivadores_cont_max + 20;
+                archivadores_cont_max = archivadores_cont_max + pageSize;
                 label_archivador.Text = archivadores_cont_min + "-" + archivadores_cont_max + " de " + arch_total + " resultados";
             }
         }
@@ -794,15 +792,15 @@ namespace GarriNor.Formularios
         {
             archivador_der.Enabled = true;
 
-            if (archivadores_cont_max % 20 != 0)
+            if (archivadores_cont_max % pageSize != 0)
             {
-                archivadores_cont_min = archivadores_cont_min - 20;
-                archivadores_cont_max = archivadores_cont_max - (archivadores_cont_max % 20);
+                archivadores_cont_min = archivadores_cont_min - pageSize;
+                archivadores_cont_max = archivadores_cont_max - (archivadores_cont_max % pageSize);
             }
             else
             {
-                archivadores_cont_min = archivadores_cont_min - 20;
-                archivadores_cont_max = archivadores_cont_max - 20;
+                archivadores_cont_min = archivadores_cont_min - pageSize;
+                archivadores_cont_max = archivadores_cont_max - pageSize;
 
             }
 
@@ -839,7 +837,7 @@ namespace GarriNor.Formularios
         {
             categoria_iz.Enabled = true;
 
-            if (categorias_cont_max + 20 >= int.Parse(cat_total))
+            if (categorias_cont_max + pageSize >= int.Parse(cat_total))
             {
                 categorias_cont_min = categorias_cont_max;
                 categorias_cont_max = int.Parse(cat_total);
@@ -850,7 +848,7 @@ namespace GarriNor.Formularios
             else
             {
                 categorias_cont_min = categorias_cont_max;
-                categorias_cont_max = categorias_cont_max + 20;
+                categorias_cont_max = categorias_cont_max + pageSize;
                 label_categoria.Text = categorias_cont_min + "-" + categorias_cont_max + " de " + cat_total + " resultados";
             }
         }
@@ -871,15 +869,15 @@ namespace GarriNor.Formularios
         {
             categoria_der.Enabled = true;
 
-            if (categorias_cont_max % 20 != 0)
+            if (categorias_cont_max % pageSize != 0)
             {
-                categorias_cont_min = categorias_cont_min - 20;
-                categorias_cont_max = categorias_cont_max - (categorias_cont_max % 20);
+                categorias_cont_min = categorias_cont_min - pageSize;
+                categorias_cont_max = categorias_cont_max - (categorias_cont_max % pageSize);
             }
             else
             {
-                categorias_cont_min = categorias_cont_min - 20;
-                categorias_cont_max = categorias_cont_max - 20;
+                categorias_cont_min = categorias_cont_min - pageSize;
+                categorias_cont_max = categorias_cont_max - pageSize;
 
             }
 
@@ -916,7 +914,7 @@ namespace GarriNor.Formularios
         {
             tipo_iz.Enabled = true;
 
-            if (tipo_cont_max + 20 >= int.Parse(tipo_total))
+            if (tipo_cont_max + pageSize >= int.Parse(tipo_total))
             {
                 tipo_cont_min = tipo_cont_max;
                 tipo_cont_max = int.Parse(tipo_total);
@@ -927,7 +925,7 @@ namespace GarriNor.Formularios
             else
             {
                 tipo_cont_min = tipo_cont_max;
-                tipo_cont_max = tipo_cont_max + 20;
+                tipo_cont_max = tipo_cont_max + pageSize;
                 label_tipo.Text = tipo_cont_min + "-" + tipo_cont_max + " de " + tipo_total + " resultados";
             }
         }
@@ -948,15 +946,15 @@ namespace GarriNor.Formularios
         {
             tipo_der.Enabled = true;
 
-            if (tipo_cont_max % 20 != 0)
+            if (tipo_cont_max % pageSize != 0)
             {
-                tipo_cont_min = tipo_cont_min - 20;
-                tipo_cont_max = tipo_cont_max - (tipo_cont_max % 20);
+                tipo_cont_min = tipo_cont_min - pageSize;
+                tipo_cont_max = tipo_cont_max - (tipo_cont_max % pageSize);
             }
             else
             {
-                tipo_cont_min = tipo_cont_min - 20;
-                tipo_cont_max = tipo_cont_max - 20;
+                tipo_cont_min = tipo_cont_min - pageSize;
+                tipo_cont_max = tipo_cont_max - pageSize;
 
             }
 
@@ -994,7 +992,7 @@ namespace GarriNor.Formularios
         {
             subtipo_iz.Enabled = true;
 
-            if (sub_cont_max + 20 >= int.Parse(sub_total))
+            if (sub_cont_max + pageSize >= int.Parse(sub_total))
             {
                 sub_cont_min = sub_cont_max;
                 sub_cont_max = int.Parse(sub_total);
@@ -1005,7 +1003,7 @@ namespace GarriNor.Formularios
             else
             {
                 sub_cont_min = sub_cont_max;
-                sub_cont_max = sub_cont_max + 20;
+                sub_cont_max = sub_cont_max + pageSize;
                 label_subtipo.Text = sub_cont_min + "-" + sub_cont_max + " de " + sub_total + " resultados";
             }
         }
@@ -1026,15 +1024,15 @@ namespace GarriNor.Formularios
         {
             subtipo_der.Enabled = true;
 
-            if (sub_cont_max % 20 != 0)
+            if (sub_cont_max % pageSize != 0)
             {
-                sub_cont_min = sub_cont_min - 20;
-                sub_cont_max = sub_cont_max - (sub_cont_max % 20);
+                sub_cont_min = sub_cont_min - pageSize;
+                sub_cont_max = sub_cont_max - (sub_cont_max % pageSize);
             }
             else
             {
-                sub_cont_min = sub_cont_min - 20;
-                sub_cont_max = sub_cont_max - 20;
+                sub_cont_min = sub_cont_min - pageSize;
+                sub_cont_max = sub_cont_max - pageSize;
 
             }
 

@@ -23,16 +23,16 @@ namespace GarriNor.Formularios
         /// decides which rows are bound.
         /// </summary>
         private int categorias_cont_min = 0;
-        private int categorias_cont_max = 20;
+        private int categorias_cont_max = pageSize;
         private int categorias_page = 0;
         private int archivadores_cont_min = 0;
-        private int archivadores_cont_max = 20;
+        private int archivadores_cont_max = pageSize;
         private int archivadores_page = 0;
         private int tipo_cont_min = 0;
-        private int tipo_cont_max = 20;
+        private int tipo_cont_max = pageSize;
         private int tipo_page = 0;
         private int sub_cont_min = 0;
-        private int sub_cont_max = 20;
+        private int sub_cont_max = pageSize;
         private int sub_page = 0;
         private int id_temp = 0;
         private const int pageSize = 20;

@@ -500,12 +500,12 @@ namespace GarriNor.Formularios
 			this.pbClose.BackgroundImage = (System.Drawing.Image)Resources.b_closex_reposo;
 			if (PanelControl.sincronizar)
 			{
-				((Principal)base.Owner).tryIconVisible(false);
+				((Principal)base.Owner).trayIconVisible(false);
 				base.WindowState = System.Windows.Forms.FormWindowState.Minimized;
 			}
 			else
 			{
-				((Principal)base.Owner).tryIconVisible(true);
+				((Principal)base.Owner).trayIconVisible(true);
 				// This is set before Close so that PanelControl_FormClosing does not end the
 				// message loop.
 				PanelControl.manualClosed = true;

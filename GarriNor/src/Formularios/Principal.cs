@@ -395,7 +395,7 @@ namespace GarriNor.Formularios
         }
 
         //Facilitador
-        public void tryIconVisible(bool visible)
+        public void trayIconVisible(bool visible)
         {
             this.TrayIcon.Visible = visible;
         }
